@@ -2702,8 +2702,8 @@ namespace re1rndC
 
         /// <summary>
         /// Only *.wav files are copied. A failure is shown and swallowed, and voiceRando then
-        /// shuffles whatever was copied. Substring leaves the bare file name, because GetFiles
-        /// prefixes each result with sourcePath as given.
+        /// shuffles whatever was copied. GetFileName leaves the bare file name of each result that
+        /// GetFiles returns.
         /// </summary>
         public static void copyVoices()
         {
@@ -2714,7 +2714,7 @@ namespace re1rndC
                 string[] files = System.IO.Directory.GetFiles(sourcePath, "*.wav");
                 foreach (string sourceFile in files)
                 {
-                    string fname = sourceFile.Substring(sourcePath.Length);
+                    string fname = System.IO.Path.GetFileName(sourceFile);
                     System.IO.File.Copy(
                         System.IO.Path.Combine(sourcePath, fname),
                         System.IO.Path.Combine(targetPath, fname),
@@ -2784,7 +2784,7 @@ namespace re1rndC
                 string[] files = System.IO.Directory.GetFiles(sourcePath, "*.wav");
                 foreach (string sourceFile in files)
                 {
-                    string fname = sourceFile.Substring(sourcePath.Length);
+                    string fname = System.IO.Path.GetFileName(sourceFile);
                     System.IO.File.Copy(
                         System.IO.Path.Combine(sourcePath, fname),
                         System.IO.Path.Combine(targetPath, fname),
@@ -2803,7 +2803,7 @@ namespace re1rndC
                 string[] files = System.IO.Directory.GetFiles(sourcePath, "*.wav");
                 foreach (string sourceFile in files)
                 {
-                    string fname = sourceFile.Substring(sourcePath.Length);
+                    string fname = System.IO.Path.GetFileName(sourceFile);
                     System.IO.File.Copy(
                         System.IO.Path.Combine(sourcePath, fname),
                         System.IO.Path.Combine(targetPath, fname),

@@ -2539,9 +2539,7 @@ namespace re1rndJ
                 foreach (string s in files)
                 {
                     // Use static Path methods to extract only the file name from the path.
-                    string fileName = s.Substring(sourcePath.Length);
-                    // GetFiles returns paths that begin with sourcePath exactly as given, so
-                    // cutting off its length leaves the bare file name.
+                    string fileName = System.IO.Path.GetFileName(s);
                     System.IO.File.Copy(System.IO.Path.Combine(sourcePath, fileName),
                         System.IO.Path.Combine(targetPath, fileName), true);
                 }
@@ -2619,7 +2617,7 @@ namespace re1rndJ
                 foreach (string s in files)
                 {
                     // Use static Path methods to extract only the file name from the path.
-                    string fileName = s.Substring(sourcePath.Length);
+                    string fileName = System.IO.Path.GetFileName(s);
                     System.IO.File.Copy(System.IO.Path.Combine(sourcePath, fileName),
                         System.IO.Path.Combine(targetPath, fileName), true);
                 }
@@ -2639,7 +2637,7 @@ namespace re1rndJ
                 foreach (string s in files)
                 {
                     // Use static Path methods to extract only the file name from the path.
-                    string fileName = s.Substring(sourcePath.Length);
+                    string fileName = System.IO.Path.GetFileName(s);
                     System.IO.File.Copy(System.IO.Path.Combine(sourcePath, fileName),
                         System.IO.Path.Combine(targetPath, fileName), true);
                 }
