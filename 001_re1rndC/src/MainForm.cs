@@ -2394,7 +2394,7 @@ namespace re1rndC
                                 f.WriteByte(itemID);
                                 f.Seek(278441, SeekOrigin.Begin);
                                 f.WriteByte(q);
-                                sw.WriteLine("+ offset {0}", (278441).ToString("X6"));
+                                sw.WriteLine("+ offset {0}", (278440).ToString("X6"));
                                 break;
                             }
                         default:
@@ -2514,7 +2514,7 @@ namespace re1rndC
                                 f.WriteByte(itemID);
                                 f.Seek(43747, SeekOrigin.Begin);
                                 f.WriteByte(q);
-                                sw.WriteLine("+ offset {0}", (43747).ToString("X6"));
+                                sw.WriteLine("+ offset {0}", (43746).ToString("X6"));
                                 break;
                             }
                         default:

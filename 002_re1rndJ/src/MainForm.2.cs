@@ -999,7 +999,6 @@ namespace re1rndJ
             ebl.offset = 0x13F08;
             ebl.q = 2;
             er.blocks.Add(ebl);
-            enemyRooms.Add(er);
             ebl.offset = 0x13F54;
             ebl.q = 3;
             er.blocks.Add(ebl);
@@ -1036,13 +1035,10 @@ namespace re1rndJ
         }
 
         //Returns one of the following (0x00, 0x01, 0x11) that are Zombie Ids
-        public static byte getZombieId()
+        public static byte getZombieId(Random rnd)
         {
             //the type will not matter for the execution, only for the character model rendering
-            Random rnd = new Random();
             byte[] id = {0x00, 0x01, 0x11};
-            // This uses its own time-seeded Random, not the run's seeded rnd. The zombie id can
-            // therefore differ between two runs of the same seed, and no seeded draw is used up.
             return id[rnd.Next(0, id.Length)];
 
         }
@@ -1053,7 +1049,7 @@ namespace re1rndJ
         /// must line up with initializeEnemyTables. id goes to record+1. pose is written only for
         /// Python, Dog, Hunter, Zombie, Liana, Yawn and Yawn 2.
         /// </summary>
-        public static void initializeEnemyList(ref List<enemy> enemyList)
+        public static void initializeEnemyList(ref List<enemy> enemyList, Random rnd)
         {
 			//normal enemy list
 			
@@ -1091,7 +1087,7 @@ namespace re1rndJ
             en.name = "Zombie";
             // Drawn once per enemyRando call, so every room that gets a Zombie in one run shares
             // the same id.
-            en.id = getZombieId();
+            en.id = getZombieId(rnd);
             en.pose = 0;
             enemyList.Add(en);
 
@@ -1417,7 +1413,7 @@ namespace re1rndJ
 
             initializeEnemyTables(ref tables);
             initializeEnemyRooms(ref enemyRooms);
-            initializeEnemyList(ref enemyList);
+            initializeEnemyList(ref enemyList, rnd);
             randomizeEnemies(tables, enemyRooms, enemyList, hardEnemies, rnd);
             
         }
@@ -1548,7 +1544,7 @@ namespace re1rndJ
 
             /* STAGE 4 */
 
-            offsets = new List<int> { 0x1432E, 0x14384, 0x14362 };
+            offsets = new List<int> { 0x1432E, 0x14348, 0x14362 };
             insertOffsets(ref itemRooms, offsets, "stage4\\ROOM4001.RDT");
 
             offsets = new List<int> { 0x1E574, 0x1E58E };
