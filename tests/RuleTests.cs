@@ -58,11 +58,12 @@ namespace re1rnd.Tests
         public void Mirrored_item_spots_receive_the_item_and_amount_of_their_first_spot(string program)
         {
             var mirrors = new HashSet<string>();
+            var chris = new re1rndC.MainForm();
             for (int seed = 0; seed < 40; seed++)
             {
                 int start = Directory.GetFiles(".", "SeedLog-*.txt").Length == 0 ? 0 : Log().Length;
                 if (program == "C")
-                    new re1rndC.MainForm().randomizeKeyItems(new Random(seed));
+                    chris.randomizeKeyItems(new Random(seed));
                 else
                     re1rndJ.MainForm.randomizeKeyItems(new Random(seed), false);
 
