@@ -107,6 +107,9 @@ namespace re1rnd.Tests
                 };
                 timer.Start();
                 action();
+                // Application.Exit, on an error, leaves a quit message that would end the next
+                // message box at once; this takes it.
+                Application.DoEvents();
             }
             return seen;
         }

@@ -209,11 +209,17 @@ namespace re1rnd.Tests
         }
 
         [Theory, InlineData("C"), InlineData("J")]
-        public void Missing_rnd_dat_shows_that_the_exe_could_not_be_restored(string program)
+        public void Missing_rnd_dat_shows_that_the_exe_could_not_be_restored_and_stops_there(string program)
         {
             File.Delete("rnd.dat");
+            byte[] exe = Bytes("../Biohazard.exe");
+            Form form = Open(program);
+            Tick(form, "Swap Music");
+            Box(form, "Hard Mode").Checked = true;
 
-            Assert.StartsWith("Error. Biohazard.exe file could not be restored.", Generate(program, "Swap Music").First());
+            Assert.StartsWith("Error. Biohazard.exe file could not be restored.", Click(form).Single());
+            Assert.Empty(Directory.GetFiles(".", "SeedLog-*.txt"));
+            Assert.Equal(exe, Bytes("../Biohazard.exe"));
         }
 
         /// <summary>The program's own enemy rooms, with their record offsets, and its enemies.</summary>

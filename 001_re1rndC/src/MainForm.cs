@@ -41,7 +41,8 @@ namespace re1rndC
             // Restoring first makes every run patch fresh copies taken from rndData, and a fresh
             // executable taken from rnd.dat. Without it, the fixed offsets would be rewritten on
             // top of the previous seed's bytes.
-            CopyDir.RestoreFiles();
+            if (!CopyDir.RestoreFiles())
+                return;
 
             int seed;
             // A random seed comes from Next(0, 100000000), so it lies in 0..99,999,999. A fixed
@@ -145,9 +146,10 @@ namespace re1rndC
 
             /// <summary>
             /// rnd.dat holds the copy that is put over the game's executable in the parent folder.
-            /// If the executable is absent, nothing is copied.
+            /// If the executable is absent, nothing is copied. It returns false when the copy
+            /// failed.
             /// </summary>
-            public static void RestoreExe()
+            public static bool RestoreExe()
             {
                 try
                 {
@@ -163,14 +165,16 @@ namespace re1rndC
                 {
                     MessageBox.Show("Error. Biohazard.exe file could not be restored. Try closing the game, or open the rando as Admin.");
                     Application.Exit();
+                    return false;
                 }
+                return true;
             }
 
             /// <summary>
             /// Each of the five working folders must already exist, because Directory.Delete throws
             /// when a folder is missing.
             /// </summary>
-            public static void RestoreFiles()
+            public static bool RestoreFiles()
             {
                 string sourcePath = @".\rndData\";
                 string targetPath = @".\";
@@ -188,7 +192,7 @@ namespace re1rndC
                 Directory.CreateDirectory(@".\bgmData2\");
                 Directory.Delete(@".\Sound\", true);
                 Directory.CreateDirectory(@".\Sound\");
-                RestoreExe();
+                return RestoreExe();
             }
         }
 
@@ -228,8 +232,8 @@ namespace re1rndC
         /// </summary>
         private void RestoreexeToolStripMenuItemClick(object sender, EventArgs e)
         {
-            CopyDir.RestoreExe();
-            MessageBox.Show("File restored.");
+            if (CopyDir.RestoreExe())
+                MessageBox.Show("File restored.");
         }
 
         private void CheckBox6CheckedChanged(object sender, EventArgs e)

@@ -117,7 +117,7 @@ namespace re1rndJ
             }
 
 
-            public static void RestoreExe()
+            public static bool RestoreExe()
             {
                 try
                 {
@@ -135,12 +135,15 @@ namespace re1rndJ
                 {
                     MessageBox.Show("Error. Biohazard.exe file could not be restored. Try closing the game, or open the rando as Admin.");
                     // Exit closes the windows once control returns to the message loop; the method
-                    // that called RestoreExe keeps running until it returns.
+                    // that called RestoreExe keeps running until it returns, so false tells it to
+                    // stop.
                     Application.Exit();
+                    return false;
                 }
+                return true;
             }
 
-            public static void RestoreFiles()
+            public static bool RestoreFiles()
             {
                 // Order matters here. rndData, which includes a voice folder, is copied first.
                 // Voice is then deleted and recreated, which also removes that copied folder,
@@ -163,7 +166,7 @@ namespace re1rndJ
                 Directory.CreateDirectory(".\\Sound\\");
 
                 // The exe comes last; if it fails, the folders above have already been reset.
-                RestoreExe();
+                return RestoreExe();
             }
         }
 

@@ -25,7 +25,8 @@ namespace re1rndJ
             
             // Every run starts again from the copies in rndData and the saved exe, so a new seed
             // is never applied on top of the files a previous seed changed.
-            CopyDir.RestoreFiles();
+            if (!CopyDir.RestoreFiles())
+                return;
 			
 			int s;
 			if(checkBox5.Checked) s = Convert.ToInt32(numericUpDown1.Value);
@@ -120,8 +121,8 @@ namespace re1rndJ
 
         void RestoreexeFileToolStripMenuItemClick(object sender, EventArgs e)
         {
-            CopyDir.RestoreExe();
-            MessageBox.Show("Biohazard.exe file restored");
+            if (CopyDir.RestoreExe())
+                MessageBox.Show("Biohazard.exe file restored");
         }
     }
 }
