@@ -16,7 +16,7 @@ namespace re1rndC
             /// because ":" is not allowed in Windows file names. The month name follows the current
             /// culture.
             /// </summary>
-            public static string date = "SeedLog-" + System.DateTime.Now.ToString("dd MMMM yyyy HH•mm•ss") + ".txt";
+            public static string seedLog = "SeedLog-" + System.DateTime.Now.ToString("dd MMMM yyyy HH•mm•ss") + ".txt";
         }
 
         public MainForm()
@@ -60,7 +60,7 @@ namespace re1rndC
 
             // This writer is disposed before the randomizers run, because each of them opens its
             // own append writer on the same log file.
-            using (StreamWriter sw = File.AppendText(Globals.date))
+            using (StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 sw.WriteLine("Seed# {0}", seed);
                 sw.WriteLine();
@@ -273,7 +273,7 @@ namespace re1rndC
         /// </summary>
         public static void npcRando(Random rnd)
         {
-            using (StreamWriter sw = File.AppendText(Globals.date))
+            using (StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 Byte[] npstype2;
                 Byte[] npstype3;
@@ -1429,7 +1429,7 @@ namespace re1rndC
         public void randomizeEnemies(List<enemyTable> enemyTables, List<enemyRoom> enemyRooms, List<enemy> enemyList, Random rnd)
         {
             
-            using (StreamWriter sw = File.AppendText(Globals.date))
+            using (StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 sw.WriteLine("*Enemy List*");
                 sw.WriteLine();
@@ -2031,7 +2031,7 @@ namespace re1rndC
         /// </summary>
         public void randomizeKeyItems(Random rnd)
         {
-            using (StreamWriter sw = File.AppendText(Globals.date))
+            using (StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 FileStream f;
 
@@ -2765,7 +2765,7 @@ namespace re1rndC
                 j++;
             }
 
-            using (StreamWriter sw = File.AppendText(Globals.date))
+            using (StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 sw.WriteLine();
                 sw.WriteLine("**Dialogs randomized**");
@@ -2874,7 +2874,7 @@ namespace re1rndC
                 j++;
             }
 
-            using (StreamWriter sw = File.AppendText(Globals.date))
+            using (StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 sw.WriteLine();
                 sw.WriteLine("**Music randomized**");

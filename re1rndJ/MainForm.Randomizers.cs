@@ -16,7 +16,7 @@ namespace re1rndJ
             /// which Windows file names cannot contain, and MMMM writes the month name in the
             /// current culture.
             /// </summary>
-            public static string date = "SeedLog-" + DateTime.Now.ToString("dd MMMM yyyy HH•mm•ss") + ".txt";
+            public static string seedLog = "SeedLog-" + DateTime.Now.ToString("dd MMMM yyyy HH•mm•ss") + ".txt";
         }
         
         /// <summary>
@@ -203,7 +203,7 @@ namespace re1rndJ
         public static void npcRando(Random rnd)
         {
             
-            using (System.IO.StreamWriter sw = File.AppendText(Globals.date))
+            using (System.IO.StreamWriter sw = File.AppendText(Globals.seedLog))
             {
 	            byte[] noSpecialSitAndIdle = new byte[] { 0x20, 0x21, 0x22, 0x23 };
 	            byte[] noSpecialAndIdle = new byte[] { 0x20, 0x21, 0x22, 0x23, 0x24 };
@@ -1190,7 +1190,7 @@ namespace re1rndJ
             // For each room, picks one enemy kind from a pool chosen by the room's path or type,
             // writes it into every record of the room, rewrites the room's table to match and logs
             // the choice. hardEnemies changes only the default easyEnemies pool.
-            using (System.IO.StreamWriter sw = File.AppendText(Globals.date))
+            using (System.IO.StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 sw.WriteLine("Enemy list:");
                 sw.WriteLine();
@@ -1778,7 +1778,7 @@ namespace re1rndJ
 		public static void randomizeKeyItems(Random rnd, bool hardMode)
 		{
 	
-			using (System.IO.StreamWriter sw = File.AppendText(Globals.date))
+			using (System.IO.StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 sw.WriteLine("Item list:");
                 sw.WriteLine();
@@ -2588,7 +2588,7 @@ namespace re1rndJ
                 i++;
             }
 
-			using (System.IO.StreamWriter sw = File.AppendText(Globals.date))
+			using (System.IO.StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 sw.WriteLine();
                 sw.WriteLine("**Dialogs randomized**");
@@ -2705,7 +2705,7 @@ namespace re1rndJ
                 i++;
             }
 			
-			using (System.IO.StreamWriter sw = File.AppendText(Globals.date))
+			using (System.IO.StreamWriter sw = File.AppendText(Globals.seedLog))
             {
                 sw.WriteLine();
                 sw.WriteLine("**Music randomized**");

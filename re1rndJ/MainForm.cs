@@ -40,7 +40,7 @@ namespace re1rndJ
             // One seeded generator feeds every stage below, in this fixed order; a seed gives the
             // same layout again only when the same options are ticked.
             Random rnd = new Random(s);
-            using (System.IO.StreamWriter sw = System.IO.File.AppendText(Globals.date))
+            using (System.IO.StreamWriter sw = System.IO.File.AppendText(Globals.seedLog))
             {
                 sw.WriteLine("Seed# {0}", s);
                 sw.WriteLine();
