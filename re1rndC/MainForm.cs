@@ -611,82 +611,82 @@ namespace re1rndC
         /// </summary>
         public static void initializeEnemyList(ref List<enemy> enemyList)
         {
-            enemy crowEnemy;
+            enemy enemyEntry;
 
-            crowEnemy.name = "Crow";
-            crowEnemy.id = 5;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Crow";
+            enemyEntry.id = 5;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Bee";
-            crowEnemy.id = 7;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Bee";
+            enemyEntry.id = 7;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Python";
-            crowEnemy.id = 10;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Python";
+            enemyEntry.id = 10;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Dog";
-            crowEnemy.id = 2;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Dog";
+            enemyEntry.id = 2;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Hunter";
-            crowEnemy.id = 6;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Hunter";
+            enemyEntry.id = 6;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Quimera";
-            crowEnemy.id = 9;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Quimera";
+            enemyEntry.id = 9;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Zombie";
-            crowEnemy.id = 1;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Zombie";
+            enemyEntry.id = 1;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Neptune";
-            crowEnemy.id = 11;
-             crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Neptune";
+            enemyEntry.id = 11;
+             enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Spider";
-            crowEnemy.id = 3;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Spider";
+            enemyEntry.id = 3;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
             
-            crowEnemy.name = "B. Tiger";
-            crowEnemy.id = 4;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "B. Tiger";
+            enemyEntry.id = 4;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Yawn";
-            crowEnemy.id = 13;
-            crowEnemy.pose = 6;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Yawn";
+            enemyEntry.id = 13;
+            enemyEntry.pose = 6;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Yawn 2";
-            crowEnemy.id = 18;
-            crowEnemy.pose = 6;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Yawn 2";
+            enemyEntry.id = 18;
+            enemyEntry.pose = 6;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Tyrant";
-            crowEnemy.id = 12;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Tyrant";
+            enemyEntry.id = 12;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Tyrant 2";
-            crowEnemy.id = 16;
-            crowEnemy.pose = 0;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Tyrant 2";
+            enemyEntry.id = 16;
+            enemyEntry.pose = 0;
+            enemyList.Add(enemyEntry);
 
-            crowEnemy.name = "Liana";
-            crowEnemy.id = 15;
-            crowEnemy.pose = 2;
-            enemyList.Add(crowEnemy);
+            enemyEntry.name = "Liana";
+            enemyEntry.id = 15;
+            enemyEntry.pose = 2;
+            enemyList.Add(enemyEntry);
         }
 
         /// <summary>
@@ -1691,13 +1691,13 @@ namespace re1rndC
         /// roomId is four characters from index 11. "stage1\ROOM1040.RDT" gives "1040". The path
         /// must start with an 11-character "stageN\ROOM" prefix.
         /// </summary>
-        public void insertOffsets(ref List<itemRoom> test, List<int> offsets, string path)
+        public void insertOffsets(ref List<itemRoom> itemRooms, List<int> offsets, string path)
         {
             itemRoom t;
             t.path = path;
             t.roomId = path.Substring(11, 4);
             t.offsets = offsets;
-            test.Add(t);
+            itemRooms.Add(t);
         }
 
         /// <summary>

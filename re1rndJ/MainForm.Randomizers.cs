@@ -1210,13 +1210,13 @@ namespace re1rndJ
 				// The pool for rooms of type Crow: Crow 1/5, Bee 3/5, Liana 1/5.
 				int[] tutorialIds = { 0, 1, 1, 1, 14 };            
 				// The pool for rooms of type Dog: Bee 2/7, Python 1/7, Dog 2/7, Liana 2/7.
-				int[] zombieId = { 1, 1, 2, 3, 3, 14, 14 };
-	            int[] crowId = { 1, 2, 5 };            
+				int[] dogRoomIds = { 1, 1, 2, 3, 3, 14, 14 };
+	            int[] quimeraRoomIds = { 1, 2, 5 };            
 				// Bee 1/7, Python 1/7, Spider 1/7, B. Tiger 4/7.
 				int[] spiderTiger = { 1, 2, 8, 9, 9, 9, 9 };
 				// Bee, Python or Liana, one chance in three each. Used for Bee rooms, Python rooms
 				// and any type no other branch matches.
-				int[] hunterQuimera = { 1, 2, 14 };
+				int[] beePythonRoomIds = { 1, 2, 14 };
 				int[] ids;
 
 				List<string> exceptionsRdtPath = new List<string>();
@@ -1254,17 +1254,17 @@ namespace re1rndJ
 	            	}
 	            	else if(er.enemyType == "Bee")
 	            	{
-		                index = hunterQuimera[rnd.Next(0, hunterQuimera.Length)];
+		                index = beePythonRoomIds[rnd.Next(0, beePythonRoomIds.Length)];
 	    	            e = enemyList[index];
 	            	}
 	            	else if(er.enemyType == "Python")
 	            	{
-	            		index = hunterQuimera[rnd.Next(0, hunterQuimera.Length)];
+	            		index = beePythonRoomIds[rnd.Next(0, beePythonRoomIds.Length)];
 						e = enemyList[index];
 	            	}
 	            	else if(er.enemyType == "Dog")
 	            	{
-	            		index = zombieId[rnd.Next(0, zombieId.Length)];
+	            		index = dogRoomIds[rnd.Next(0, dogRoomIds.Length)];
 	            		e = enemyList[index];
 	            	}
 	            	else if(er.enemyType == "Hunter"
@@ -1293,7 +1293,7 @@ namespace re1rndJ
 	            	}
 	            	else if(er.enemyType == "Quimera")
 	            	{
-	            		index = crowId[rnd.Next(0, crowId.Length)];
+	            		index = quimeraRoomIds[rnd.Next(0, quimeraRoomIds.Length)];
 						e = enemyList[5];
 					}
 	            	else if(er.enemyType == "Neptune")
@@ -1338,7 +1338,7 @@ namespace re1rndJ
 	            	}
 	            	else
 	            	{
-		            	index = hunterQuimera[rnd.Next(0, hunterQuimera.Length)];
+		            	index = beePythonRoomIds[rnd.Next(0, beePythonRoomIds.Length)];
 		                e = enemyList[index];
 	            	}
 	            	
