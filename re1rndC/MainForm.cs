@@ -1434,7 +1434,7 @@ namespace re1rndC
                 sw.WriteLine("*Enemy List*");
                 sw.WriteLine();
 
-                int nl = 0, r;
+                int r;
                 int[] enemy1, enemy2, enemy3, enemy4, enemy5, enemy6, enemy7, forbidOstArray;
                 enemy enemyReplace;
                 FileStream f;
@@ -1654,8 +1654,6 @@ namespace re1rndC
                     // belongs to the enemy just placed, as long as the two lists keep the same
                     // order.
                     processXmlFile(enemyTables, enemyRoom.tablePath, r, sw);
-                    
-                    if (r == 11) { nl++; }
                 }   
             }
         }
@@ -1706,7 +1704,7 @@ namespace re1rndC
         /// </summary>
         public void initializeItemRooms(ref List<itemRoom> itemRooms)
         {
-            List<int> t = new List<int>();
+            List<int> t;
 
             // stage 1 & 2
             t = new List<int>() { 44482, 44562 };
@@ -2080,12 +2078,10 @@ namespace re1rndC
                 firstLocations.Add(new itemSpot { path = @"stage2\room20B0.rdt", offset = 0x00CCC0 });
                 firstLocations.Add(new itemSpot { path = @"stage1\room1000.rdt", offset = 68730 });
 
-                Byte itemID;
                 Byte q;
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     q = 1;
                     // The spot is drawn before the quantity, and 0x02 takes a second draw.
                     // Swapping these steps changes every later result for a seed.
@@ -2165,9 +2161,8 @@ namespace re1rndC
                 secondLocations.Add(new itemSpot { path = @"stage2\room2100.rdt", offset = 185866 });
                 secondLocations.Add(new itemSpot { path = @"stage2\room2100.rdt", offset = 185898 });
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, secondLocations.Count);
 
                     switch (itemID)
@@ -2240,9 +2235,8 @@ namespace re1rndC
                 thirdLocations.Add(new itemSpot { path = @"stage2\room20D0.rdt", offset = 168296 });
                 thirdLocations.Add(new itemSpot { path = @"stage2\room20F0.rdt", offset = 256572 });
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, thirdLocations.Count);
 
                     switch (itemID)
@@ -2341,9 +2335,8 @@ namespace re1rndC
                 fourthLocations.Add(new itemSpot { path = @"stage4\room4050.rdt", offset = 103490 });
                 fourthLocations.Add(new itemSpot { path = @"stage4\room4080.rdt", offset = 199452 });
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, fourthLocations.Count);
                     q = 1;
 
@@ -2375,9 +2368,8 @@ namespace re1rndC
                 fifthLocations.Add(new itemSpot { path = @"stage4\room4050.rdt", offset = 103516 });
                 fifthLocations.Add(new itemSpot { path = @"stage4\room4050.rdt", offset = 103542 });
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, fifthLocations.Count);
                     q = 1;
 
@@ -2437,9 +2429,8 @@ namespace re1rndC
                 sixthLocations.Add(new itemSpot { path = @"stage7\room7150.rdt", offset = 112058 });
                 sixthLocations.Add(new itemSpot { path = @"stage7\room7150.rdt", offset = 112116 });
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, sixthLocations.Count);
                     q = 1;
 
@@ -2463,9 +2454,8 @@ namespace re1rndC
                 seventhLocations.Add(new itemSpot { path = @"stage3\room3090.rdt", offset = 186184 });
                 seventhLocations.Add(new itemSpot { path = @"stage3\room30A0.rdt", offset = 43682 });
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, seventhLocations.Count);
                     q = 0;
                     
@@ -2497,9 +2487,8 @@ namespace re1rndC
                 eighthLocations.Add(new itemSpot { path = @"stage3\room3050.rdt", offset = 255742 });
                 eighthLocations.Add(new itemSpot { path = @"stage3\room3050.rdt", offset = 255768 });
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, eighthLocations.Count);
                     q = 1;
 
@@ -2540,9 +2529,8 @@ namespace re1rndC
                 ninethLocations.Add(new itemSpot { path = @"stage5\room50A0.rdt", offset = 167514 });
                 ninethLocations.Add(new itemSpot { path = @"stage5\room5040.rdt", offset = 150450 });
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, ninethLocations.Count);
                     q = 1;
 
@@ -2572,9 +2560,8 @@ namespace re1rndC
                 tenthLocations.Add(new itemSpot { path = @"stage5\room5030.rdt", offset = 81650 });
                 tenthLocations.Add(new itemSpot { path = @"stage5\room50A0.rdt", offset = 167540 });
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, tenthLocations.Count);
 
                     switch (itemID)
@@ -2611,9 +2598,8 @@ namespace re1rndC
                 else
                     healAndWeapons = new byte[] { 0x1c, 0x07, 0x05 };
 
-                foreach (Byte item in healAndWeapons)
+                foreach (Byte itemID in healAndWeapons)
                 {
-                    itemID = item;
                     int index = rnd.Next(0, spareLocations.Count);
 
                     switch (itemID)
@@ -2737,8 +2723,7 @@ namespace re1rndC
         /// </summary>
         public static void voiceRando(Random rnd)
         {
-            string[] voiceLines = new string[0];
-            voiceLines = System.IO.Directory.GetFiles(@".\vData\");
+            string[] voiceLines = System.IO.Directory.GetFiles(@".\vData\");
             List<string> voicesList = new List<string>(voiceLines);
 
             //randomize
@@ -2747,7 +2732,6 @@ namespace re1rndC
             // draw per file.
             foreach (string vl in voiceLines)
             {
-                string v = vl;
                 int index = rnd.Next(0, voicesList.Count);
                 shuffledVoiceList.Add(voicesList[index]);
                 voicesList.RemoveAt(index);
@@ -2757,11 +2741,10 @@ namespace re1rndC
             //replace voices
             foreach (string vl in shuffledVoiceList)
             {
-                string v = vl;
                 // Substring(8) strips ".\vData\". File j of the shuffled list takes the name of
                 // file j in the original listing. Because the files are moved, vData ends up
                 // empty.
-                System.IO.File.Move(v, @".\voice\" + voiceLines[j].Substring(8));
+                System.IO.File.Move(vl, @".\voice\" + voiceLines[j].Substring(8));
                 j++;
             }
 
@@ -2826,15 +2809,13 @@ namespace re1rndC
         /// </summary>
         public static void ostRando(Random rnd)
         {
-            string[] ostLines = new string[0];
-            ostLines = System.IO.Directory.GetFiles(@".\bgmData1\");
+            string[] ostLines = System.IO.Directory.GetFiles(@".\bgmData1\");
             List<string> ostList = new List<string>(ostLines);
 
             //randomize
             List<string> shuffledOstList = new List<string>();
             foreach (string bgml in ostLines)
             {
-                string v = bgml;
                 int index = rnd.Next(0, ostList.Count);
                 shuffledOstList.Add(ostList[index]);
                 ostList.RemoveAt(index);
@@ -2844,14 +2825,12 @@ namespace re1rndC
             //replace music
             foreach (string bgml in shuffledOstList)
             {
-                string v = bgml;
                 // Substring(11) strips ".\bgmData1\", and ".\bgmData2\" below has the same length.
-                System.IO.File.Move(v, @".\Sound\" + ostLines[j].Substring(11));
+                System.IO.File.Move(bgml, @".\Sound\" + ostLines[j].Substring(11));
                 j++;
             }
 
             //2nd part of ost
-            ostLines = new string[0];
             ostLines = System.IO.Directory.GetFiles(@".\bgmData2\");
             ostList = new List<string>(ostLines);
 
@@ -2859,7 +2838,6 @@ namespace re1rndC
             shuffledOstList = new List<string>();
             foreach (string bgml in ostLines)
             {
-                string v = bgml;
                 int index = rnd.Next(0, ostList.Count);
                 shuffledOstList.Add(ostList[index]);
                 ostList.RemoveAt(index);
@@ -2869,8 +2847,7 @@ namespace re1rndC
             //replace music
             foreach (string bgml in shuffledOstList)
             {
-                string v = bgml;
-                System.IO.File.Move(v, @".\Sound\" + ostLines[j].Substring(11));
+                System.IO.File.Move(bgml, @".\Sound\" + ostLines[j].Substring(11));
                 j++;
             }
 

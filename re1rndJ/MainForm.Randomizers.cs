@@ -1151,12 +1151,10 @@ namespace re1rndJ
 
             string xPath;
             int i = 1;
-            string s;
            
             //Sound and Animation changes only
             foreach (string str in tables[enemyIndex].strings)
             {
-                s = str;
                 xPath = "Sound/Entry[]";
                 // Index 12 is just after "Sound/Entry[", so i = 3 gives "Sound/Entry[3]". That is
                 // a 1-based XPath position under the root element Sound. Entries beyond the end of
@@ -1166,7 +1164,7 @@ namespace re1rndJ
                 // enemy has strings, and the next line then throws NullReferenceException.
                 XmlNode node = doc.SelectSingleNode(xPath);
                 // An empty string, as in the two Tyrant tables, clears that entry's text.
-                node.InnerText = s;
+                node.InnerText = str;
                 i++;
             }
             
@@ -1301,7 +1299,7 @@ namespace re1rndJ
 	            		// No draw is taken here, so rnd does not advance for Neptune rooms, and
 	            		// their id and table stay Neptune's.
 	            		index = 7;
-	            		e = enemyList[7];
+	            		e = enemyList[index];
 	            	}
 	            	else if(er.enemyType == "Spider" 
 	            	        || er.enemyType == "B. Tiger")
@@ -1449,7 +1447,7 @@ namespace re1rndJ
 		public static void initializeItemRooms(ref List<itemRoom> itemRooms)
 		{
 
-            List<int> offsets = new List<int>();
+            List<int> offsets;
             
             /* STAGE 1 */
 
@@ -2556,23 +2554,19 @@ namespace re1rndJ
 		/// </summary>
 		public static void voiceRando(Random rnd)
 		{
-			string[] fileEntries = new string[0] ;
             // Names are paired with draws in the order GetFiles returns them, so a seed gives the
             // same shuffle again only while that order stays the same.
-            fileEntries = System.IO.Directory.GetFiles(".\\vData\\");
+            string[] fileEntries = System.IO.Directory.GetFiles(".\\vData\\");
             
 			List<string> vFilesOriginal = new List<string>(fileEntries);
             List<string> vFilesDest = new List<string>();
             
             int index;
 
-            string s;
-            
             // Picks without replacement: n files take n draws, from Next(0, n) down to Next(0, 1).
             // The last draw always returns 0 but still advances rnd.
             foreach (string fileName in fileEntries)
             {
-                 s = fileName;
                     index = rnd.Next(0, vFilesOriginal.Count);
                     vFilesDest.Add(vFilesOriginal[index]);
                     vFilesOriginal.RemoveAt(index);
@@ -2581,10 +2575,9 @@ namespace re1rndJ
             int i = 0;
             foreach (string dest in vFilesDest)
             {
-                s = dest;
                 // Substring(8) strips ".\vData\" (8 characters), leaving the target name. Move
                 // throws if the target already exists; RestoreFiles emptied Voice beforehand.
-                System.IO.File.Move(s,".\\voice\\"+fileEntries[i].Substring(8));
+                System.IO.File.Move(dest,".\\voice\\"+fileEntries[i].Substring(8));
                 i++;
             }
 
@@ -2653,19 +2646,15 @@ namespace re1rndJ
 		/// </summary>
 		public static void ostRando(Random rnd)
 		{
-			string[] fileEntries = new string[0] ;
-            fileEntries = System.IO.Directory.GetFiles(".\\bgmData1\\");
+            string[] fileEntries = System.IO.Directory.GetFiles(".\\bgmData1\\");
             
 			List<string> vFilesOriginal = new List<string>(fileEntries);
             List<string> vFilesDest = new List<string>();
             
             int index;
 
-            string s;
-            
             foreach (string fileName in fileEntries)
             {
-                 s = fileName;
                     index = rnd.Next(0, vFilesOriginal.Count);
                     vFilesDest.Add(vFilesOriginal[index]);
                     vFilesOriginal.RemoveAt(index);
@@ -2673,10 +2662,9 @@ namespace re1rndJ
             int i = 0;
             foreach (string dest in vFilesDest)
             {
-                s = dest;
                 // Substring(11) strips ".\bgmData1\" (11 characters) to get the target name.
                 // ".\bgmData2\" has the same length, and the second loop relies on that.
-                System.IO.File.Move(s,".\\Sound\\"+fileEntries[i].Substring(11));
+                System.IO.File.Move(dest,".\\Sound\\"+fileEntries[i].Substring(11));
                 i++;
             }
 			
@@ -2689,7 +2677,6 @@ namespace re1rndJ
             
             foreach (string fileName in fileEntries)
             {
-                 s = fileName;
                     index = rnd.Next(0, vFilesOriginal.Count);
                     vFilesDest.Add(vFilesOriginal[index]);
                     vFilesOriginal.RemoveAt(index);
@@ -2698,10 +2685,9 @@ namespace re1rndJ
 			i = 0;
             foreach (string dest in vFilesDest)
             {
-                s = dest;
                 // If a file name exists in both folders, this Move throws, because the first loop
                 // has already placed that name in Sound.
-                System.IO.File.Move(s,".\\Sound\\"+fileEntries[i].Substring(11));
+                System.IO.File.Move(dest,".\\Sound\\"+fileEntries[i].Substring(11));
                 i++;
             }
 			
